@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class pause : MonoBehaviour {
+    public static bool isPause;
+
+    public virtual void pausegame() {
+        isPause = !isPause;
+    }
+}
