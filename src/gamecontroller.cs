@@ -69,7 +69,7 @@ public class gamecontroller : MonoBehaviour {
         {
             if (!pause.isPause)
             {
-                myTimer -= Time.fixedDeltaTime;
+                myTimer -= Time.deltaTime;
                 // parseInt drops the fraction for display, so 99.7 seconds shows as "99".
                 mytime.text = "" + UnityScript.Lang.UnityBuiltins.parseInt(myTimer);
                 // This keeps running every frame while the timer is at or below zero. gameover

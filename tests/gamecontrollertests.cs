@@ -37,6 +37,8 @@ public class gamecontrollertests {
         Assert.True(bus.Gameover.activeSelf);
         Assert.False(bus.steer.activeSelf);
         Assert.True(Time.timeScale < 0.001f);
+        scene.play(bus, 1);
+        Assert.Equal("0", bus.mytime.text);
     }
 
     [Fact]
