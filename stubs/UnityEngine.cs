@@ -45,7 +45,6 @@ namespace UnityEngine {
     public static class Time {
         public static float timeScale = 1;
         public static float deltaTime;
-        public static float fixedDeltaTime = 0.02f;
     }
 
     public static class Application {
