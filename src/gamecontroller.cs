@@ -95,7 +95,7 @@ public class gamecontroller : MonoBehaviour {
             progress.fillAmount -= Time.deltaTime * 0.2f;
             // Image.fillAmount is clamped to 0..1, so the exact comparison with zero does become
             // true. Draining at 0.2 per second takes a full bar to empty in 5 seconds of contact.
-            if (progress.fillAmount == 0)
+            if (progress.fillAmount == 0 && !IsInvoking("gamecomplete"))
                 Invoke("gamecomplete", 0.1f);
         }
     }

@@ -13,6 +13,8 @@ namespace UnityEngine {
             invokes.Add((now + time, methodName));
         }
 
+        public bool IsInvoking(string methodName) => invokes.Any(i => i.method == methodName);
+
         public static void print(object message) {
             Console.WriteLine(message);
         }
