@@ -82,7 +82,7 @@ public static class scene {
         $"timer={bus.mytime.text} gameover={bus.Gameover.activeSelf} complete={bus.GameComplete.activeSelf} " +
         $"steer={bus.steer.activeSelf} progress={bus.progress.active}/{bus.progress.fillAmount:F2} " +
         $"camera={(bus.camera11.activeSelf ? 1 : 2)} driver={bus.busdriver.activeSelf} paused={pause.isPause} " +
-        $"a={gamecontroller.a} timeScale={Time.timeScale} lock={PlayerPrefs.GetInt("lock")} " +
+        $"completions={gamecontroller.completions} timeScale={Time.timeScale} lock={PlayerPrefs.GetInt("lock")} " +
         $"locksnow={PlayerPrefs.GetInt("locksnow")} levelsnow={PlayerPrefs.GetInt("levelsnow")}";
 
     private static int frames(double seconds) => (int)Math.Round(seconds / 0.02);

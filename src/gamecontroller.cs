@@ -19,10 +19,10 @@ public class gamecontroller : MonoBehaviour {
     /// to zero on each load.
     /// </summary>
     [System.NonSerialized]
-    public static int a;
+    public static int completions;
 
     public virtual void Start() {
-        a = 0;
+        completions = 0;
         Time.timeScale = 1;
         // Scene 3 is the city and scene 4 is the snow. Each picks its countdown from the saved
         // level number. Level numbers not listed here, and all other scenes, keep the serialized
@@ -137,14 +137,14 @@ public class gamecontroller : MonoBehaviour {
         Time.timeScale = 0.0000000001f;
     }
     /// <summary>
-    /// This shows an ad, counts the completion in the static counter "a" and shows the completion
+    /// This shows an ad, adds one to the static completions and shows the completion
     /// panel. It then raises the saved unlock for the next level, but only when the current level's
     /// "clear" flag is set.
     /// </summary>
     public virtual void gamecomplete() {
         AdsManager.Instance.ShowUnityAdd();
         steer.SetActive(false);
-        a++;
+        completions++;
         GameComplete.SetActive(true);
         Time.timeScale = 0.0000000001f;
 

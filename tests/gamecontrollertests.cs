@@ -73,7 +73,7 @@ public class gamecontrollertests {
         scene.stay(bus, "finishline1", 4);
         Assert.True(bus.GameComplete.activeSelf);
         Assert.False(bus.steer.activeSelf);
-        Assert.Equal(1, gamecontroller.a);
+        Assert.Equal(1, gamecontroller.completions);
     }
 
     [Fact]
